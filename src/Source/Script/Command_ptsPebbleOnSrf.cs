@@ -1,0 +1,105 @@
+#region Usings
+using System;
+using System.Reflection;
+using System.Resources;
+
+using Grasshopper.Kernel;
+using Rhino;
+using Rhino.Commands;
+using GH_IO.Serialization;
+#endregion
+
+/// <summary>
+/// This class will be instantiated on demand by the Script Editor.
+/// </summary>
+[CommandStyle(Style.ScriptRunner)]
+public class Command_ptsPebbleOnSrf : Command
+{
+  // You must implement the EnglishName property.
+  // This is the name that will show on the command line when
+  // you run the command.
+  public override string EnglishName
+  {
+    get { return "ptsPebbleOnSrf"; }
+  }
+
+  // You must implement RunCommand in your class. This function is called when
+  // the user runs the command.
+  protected override Result RunCommand(RhinoDoc doc, RunMode mode)
+  {
+    #region Definition loading
+
+    if (_ghDoc == null)
+    {
+      GH_Archive archive = new GH_Archive();
+      ResourceManager resources = new ResourceManager("ScriptCode", Assembly.GetExecutingAssembly());
+      string definition = resources.GetString(EnglishName);
+      definition = DecryptString(definition);
+      if (_definitionName.EndsWith(".gh", StringComparison.OrdinalIgnoreCase))
+      {
+        byte[] rawBytes = Convert.FromBase64String(definition);
+        archive.Deserialize_Binary(rawBytes);
+      }
+      else
+      {
+        archive.Deserialize_Xml(definition);
+      }
+      _ghDoc = new GH_Document();
+      archive.ExtractObject(_ghDoc, "Definition");
+    }
+
+    #endregion
+
+    #region API call
+
+    var GH_RhinoApp = RhinoApp.GetPlugInObject("Grasshopper");
+    var RunAsCommand = GH_RhinoApp.GetType().GetMethod("RunAsCommand");
+    if (RunAsCommand == null)
+    {
+      RhinoApp.WriteLine("GrasshopperPlayer functionality not found. Make sure you are runninng at least Rhino 7");
+      return Result.Failure;
+    }
+    var result = (Result) RunAsCommand.Invoke(GH_RhinoApp, new object[] { _ghDoc, this, doc, mode });
+
+    #endregion
+
+    return result;
+  }
+
+  private string DecryptString(string text)
+  {
+    if (text == null)
+    {
+      throw new ArgumentNullException("text");
+    }
+    if (text.Length == 0)
+    {
+      return string.Empty;
+    }
+
+    byte[] bytes = Convert.FromBase64String(text);
+
+    System.Security.Cryptography.RijndaelManaged crypt = new System.Security.Cryptography.RijndaelManaged();
+    crypt.KeySize = 128;
+    crypt.BlockSize = 128;
+    Guid hash = new Guid("bdde8bad-1c36-65c2-2e95-aac66e5c6ed3");
+    crypt.Key = hash.ToByteArray();
+    crypt.IV = hash.ToByteArray();
+    crypt.Mode = System.Security.Cryptography.CipherMode.CBC;
+    crypt.Padding = System.Security.Cryptography.PaddingMode.PKCS7;
+    var transform = crypt.CreateDecryptor();
+    var plain = transform.TransformFinalBlock(bytes, 0, bytes.Length);
+    return System.Text.Encoding.UTF8.GetString(plain);
+  }
+
+  /// <summary>
+  /// The only instance of the Command_ptsPebbleOnSrf command.
+  /// </summary>
+  public Command_ptsPebbleOnSrf()
+  {
+  }
+
+  private string _definitionName = @"ptsPebbleOnSrf.gh";
+  private GH_Document _ghDoc;
+
+}
